@@ -50,7 +50,7 @@ namespace UnityEngine.EventSystems
     public class BaseRaycaster : List<GameObject>
     {
         public void Raycast(PointerEventData eventData, List<RaycastResult> results) => results.AddRange(this
-            .Where(o => o.OfType<UI.Image>().Any(i => i.raycastTarget)).Select(o => new RaycastResult { gameObject = o, module = this }));
+            .Where(o => o.OfType<UI.Image>().Any(i => i.raycastTarget)).Select(o => new RaycastResult { gameObject = o }));
     }
 
     public static class ExecuteEvents
